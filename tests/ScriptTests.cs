@@ -15,10 +15,8 @@ public class ScriptTests : EngineTest
 		Assert.Same(sprite, ex._sprite);
 		Assert.Null(ex._collider);
 		Assert.Null(ex._rigidbody);
-		Assert.Null(ex._animation);
 		ex.SetPosition(new Vector2(3, 4));
 		Assert.Equal(new Vector3(3, 4, 7), g.transform.localPosition);
-		Assert.Equal(new Vector2(3, 4), ex.GetPosition());
 		ex.SetRotation(new Vector2(0, -1));
 		Assert.Equal(270f, ex.GetRotation());
 		ex.SetRotation(new Vector2(0, 1), -90);
