@@ -23,6 +23,8 @@ public class AudioManager : MonoBehaviour
 	/// </summary>
 	private List<AudioSource> soundSource = new List<AudioSource>();
 	private List<AudioSource> musicSource = new List<AudioSource>();
+	private bool soundMuted;
+	private bool musicMuted;
 	
 	public static AudioManager Instance
 	{
@@ -144,15 +146,15 @@ public class AudioManager : MonoBehaviour
 				else
 				{
 					// Fills every missing channel up to the one asked for. Channel 3 on an empty
-					// list adds four sources, each at the stored volume.
+					// list adds four sources, each at the stored volume, or at 0 while that kind is muted.
 					while (e.Count <= channel)
 					{
 						AudioSource a = gameObject.AddComponent<AudioSource>();
 						e.Add(a);
 						if (isMusic)
-							a.volume = VolumeMusic;
+							a.volume = musicMuted ? 0 : VolumeMusic;
 						else 
-							a.volume = VolumeSound;
+							a.volume = soundMuted ? 0 : VolumeSound;
 					}
 				}
 				
@@ -206,17 +208,19 @@ public class AudioManager : MonoBehaviour
 	public static void SetSoundVolume(float volume)
 	{
 		VolumeSound = volume;
-		Instance.setSoundVol(volume);
+		Instance.setSoundVol(Instance.soundMuted ? 0 : volume);
 	}
 	
 	public static void MuteSound()
     {
         // VolumeSound is left as it is, so UnMuteSound can restore it.
+        Instance.soundMuted = true;
         Instance.setSoundVol(0);
     }
     
 	public static void UnMuteSound() 
 	{
+		Instance.soundMuted = false;
 		Instance.setSoundVol(VolumeSound);
 	}
 
@@ -249,16 +253,18 @@ public class AudioManager : MonoBehaviour
 	public static void SetMusicVolume(float volume)
 	{
 		VolumeMusic = volume;
-		Instance.setMusicVol(volume);
+		Instance.setMusicVol(Instance.musicMuted ? 0 : volume);
 	}
 	
 	public static void MuteMusic()
     {
+        Instance.musicMuted = true;
         Instance.setMusicVol(0);
     }
     
 	public static void UnMuteMusic()
     {
+        Instance.musicMuted = false;
         Instance.setMusicVol(VolumeMusic);
     }
     

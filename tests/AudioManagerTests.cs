@@ -114,6 +114,14 @@ public class AudioManagerTests : EngineTest
 		AudioManager.PlayMusic("a", 1);
 		Assert.Equal(0.5f, sources()[2].volume);
 		Assert.Equal(0.25f, sources()[3].volume);
+		AudioManager.MuteSound();
+		AudioManager.MuteMusic();
+		AudioManager.PlaySound("a", 2);
+		AudioManager.PlayMusic("a", 2);
+		AudioManager.SetSoundVolume(0.75f);
+		Assert.Equal(0f, sound.volume);
+		Assert.Equal(0f, sources()[4].volume);
+		Assert.Equal(0f, sources()[5].volume);
 	}
 
 	[Fact]
