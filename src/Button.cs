@@ -66,7 +66,7 @@ public class Button : MonoBehaviour
         }
     }
 
-    #region 功夫功能
+    #region Click events
 
     public void AddClickEvent(System.Action<Button> clickEvent)
     {
@@ -81,7 +81,7 @@ public class Button : MonoBehaviour
         }
     }
 
-    #endregion 功夫功能
+    #endregion Click events
 
     public void OnMouseDown()
     {
