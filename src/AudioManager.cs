@@ -13,11 +13,11 @@ public class AudioManager : MonoBehaviour
 	
 	private static AudioManager instance;
 	/// <summary>
-	/// audioList and audioClip are parallel: index i holds a name and its clip. Add and clear them
+	/// audioNames and audioClips are parallel: index i holds a name and its clip. Add and clear them
 	/// together.
 	/// </summary>
-	private List<string> audioList = new List<string>();
-	private List<AudioClip> audioClip = new List<AudioClip>();
+	private List<string> audioNames = new List<string>();
+	private List<AudioClip> audioClips = new List<AudioClip>();
 	/// <summary>
 	/// The index is the channel. Sources are added on demand and never removed.
 	/// </summary>
@@ -47,7 +47,7 @@ public class AudioManager : MonoBehaviour
 	public static void Load(string name)
 	{
 		// A name already loaded is skipped, so each clip loads once.
-		foreach (string s in Instance.audioList)
+		foreach (string s in Instance.audioNames)
 		{
 			if (s == name)
 			{
@@ -61,8 +61,8 @@ public class AudioManager : MonoBehaviour
 			Debug.LogError("AudioManager Error: Trying to Load audio that not exist.");
 			return;
 		}
-		Instance.audioList.Add(name);
-		Instance.audioClip.Add(a);
+		Instance.audioNames.Add(name);
+		Instance.audioClips.Add(a);
 	}
 	
 	public static void Load(string[] names)
@@ -78,12 +78,12 @@ public class AudioManager : MonoBehaviour
 		// Stopping first means no source keeps playing a clip that is about to be unloaded.
 		StopMusic();
 		StopSound();
-		foreach (AudioClip a in Instance.audioClip)
+		foreach (AudioClip a in Instance.audioClips)
 		{
 			Resources.UnloadAsset(a);
 		}
-		Instance.audioList.Clear();
-		Instance.audioClip.Clear();
+		Instance.audioNames.Clear();
+		Instance.audioClips.Clear();
 	}
 	
 	public static void PlaySound(string name) 
@@ -129,28 +129,28 @@ public class AudioManager : MonoBehaviour
 	
 	private void playAudio(bool isMusic, string name, int channel, bool isOverride, bool isLoop)
 	{
-		for (int d = 0; d < Instance.audioList.Count; d++)
+		for (int i = 0; i < Instance.audioNames.Count; i++)
 		{
-			if (Instance.audioList[d] == name)
+			if (Instance.audioNames[i] == name)
 			{
-				List<AudioSource> e;
+				List<AudioSource> sources;
 				if (isMusic)
-					e = Instance.musicSource;
+					sources = Instance.musicSource;
 				else
-					e = Instance.soundSource;
-				if (e.Count > channel)
+					sources = Instance.soundSource;
+				if (sources.Count > channel)
 				{
 					if (isOverride == true)
-						e[channel].Stop();
+						sources[channel].Stop();
 				}
 				else
 				{
 					// Fills every missing channel up to the one asked for. Channel 3 on an empty
 					// list adds four sources, each at the stored volume, or at 0 while that kind is muted.
-					while (e.Count <= channel)
+					while (sources.Count <= channel)
 					{
 						AudioSource a = gameObject.AddComponent<AudioSource>();
-						e.Add(a);
+						sources.Add(a);
 						if (isMusic)
 							a.volume = musicMuted ? 0 : VolumeMusic;
 						else 
@@ -161,26 +161,26 @@ public class AudioManager : MonoBehaviour
 				if (!isMusic && !isLoop)
 				{
 					// PlayOneShot leaves the source's clip alone, so repeated calls overlap.
-					e[channel].PlayOneShot(Instance.audioClip[d]);
+					sources[channel].PlayOneShot(Instance.audioClips[i]);
 				}
 				else
 				{
 					// Without override, the same clip already playing carries on. With override it
 					// was stopped above, so it starts again.
-					if (e[channel].clip== Instance.audioClip[d])
+					if (sources[channel].clip== Instance.audioClips[i])
 					{
-						if(e[channel].isPlaying)
+						if(sources[channel].isPlaying)
 							return;
 						else{
-							e[channel].loop = isLoop;
-							e[channel].Play();
+							sources[channel].loop = isLoop;
+							sources[channel].Play();
 						}
 					}
 					else
 					{
-						e[channel].clip = Instance.audioClip[d];
-						e[channel].loop = isLoop;
-						e[channel].Play();
+						sources[channel].clip = Instance.audioClips[i];
+						sources[channel].loop = isLoop;
+						sources[channel].Play();
 					}
 				}		
 				return;
