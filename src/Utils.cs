@@ -74,7 +74,7 @@ public class Utils  {
 		{
 			if (!isSetRatio)
 				if(Screen.width > Screen.height) aspectRatio = Mathf.Round(1000f * Screen.width/Screen.height)*0.001f;
-				else aspectRatio =aspectRatio = Mathf.Round(1000f * Screen.height/Screen.width)*0.001f;
+				else aspectRatio = Mathf.Round(1000f * Screen.height/Screen.width)*0.001f;
 			return aspectRatio;
 			
 			
