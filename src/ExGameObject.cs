@@ -34,7 +34,7 @@ public class ExGameObject : MonoBehaviour
 	{
 		// Keeps the current z, so a 2D move never changes depth.
 		set{_transform.localPosition = new Vector3(value.x, value.y, _transform.localPosition.z);}
-		get{return (Vector2) _transform.localPosition;}
+		get{return _transform.localPosition;}
 	}
 	
 	public Vector2 GetPosition()
