@@ -5,7 +5,6 @@ public class FixedResolution : MonoBehaviour
 {
     void Awake()
     {
-        float _orthographicSize = 384f * Screen.height / Screen.width;
-        camera.orthographicSize = Mathf.Round(_orthographicSize);
+        camera.orthographicSize = Mathf.Round(384f * Screen.height / Screen.width);
     }
 }

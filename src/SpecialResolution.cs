@@ -9,11 +9,8 @@ public class SpecialResolution : MonoBehaviour
     {
         if (Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.IPhonePlayer)
         {
-            int _width = (int)Mathf.Round(resolution.x);
-            int _height = (int)Mathf.Round(resolution.y);
-
-            PlayerPrefs.SetInt("Screenmanager Resolution Width", _width);
-            PlayerPrefs.SetInt("Screenmanager Resolution Height", _height);
+            PlayerPrefs.SetInt("Screenmanager Resolution Width", (int)Mathf.Round(resolution.x));
+            PlayerPrefs.SetInt("Screenmanager Resolution Height", (int)Mathf.Round(resolution.y));
         }
     }
 }
